@@ -261,6 +261,7 @@ namespace ERP.Formulario
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
+            this.Close();
         }
 
         private void btnMinimizar_Click(object sender, RoutedEventArgs e)

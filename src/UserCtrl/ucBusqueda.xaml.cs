@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using xCore;
-using xCore.Extensiones;
 using static System.Windows.MessageBox;
 
 namespace ERP.UserCtrl

@@ -46,6 +46,7 @@ namespace ERP.UserCtrl
             }
 
             bool productivo = xCore.uSistema.productivo;
+            if (productivo) { lblId.Visibility = Visibility.Hidden; id.Visibility = Visibility.Hidden; }
 
             listaTipoContacto = new List<cTipoContacto>();
             foreach (DataRow row in xCore.uSistema.ds_Sistema.Tables["TipoContacto"].Select("isnull(marcaBorrado,0)=0", "tipoContacto").ToArray())
@@ -65,20 +66,18 @@ namespace ERP.UserCtrl
 
         /// <summary>
         /// Chains to the default constructor so the lookup lists and an empty cEmpresa are created
-        /// first.
+        /// first; an id that is not in Empresa leaves that empty cEmpresa.
         /// </summary>
         public ucEmpresa(Int64 id_) : this()
         {
-
+            empresa.cargar(id_);
         }
 
         /// <summary>
-        /// This overload does not call the default constructor, so listaPais and listaTipoContacto
-        /// stay null and the combos get no items.
+        /// Chains to the default constructor too, so the combos get their lookup lists.
         /// </summary>
-        public ucEmpresa(cEmpresa empresa_)
+        public ucEmpresa(cEmpresa empresa_) : this()
         {
-            InitializeComponent();
             empresa = empresa_;
         }
 
@@ -201,6 +200,7 @@ namespace ERP.UserCtrl
         {
             if (param_ret.descripcion == "fotografiaCapture" && !param_ret.Cancelo && param_ret.Objeto is Image)
             {
+                empresa.fotografia = (Image)param_ret.Objeto;
                 // Setting the same object again would not refresh the bindings, so the context is
                 // cleared first to make every binding re-read empresa.
                 this.DataContext = null;
