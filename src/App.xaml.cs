@@ -11,8 +11,8 @@ namespace ERP
     public partial class App : Application
     {
         /// <summary>
-        /// Pasa la configuración de App.config a uSistema, carga las tablas del sistema y abre la
-        /// búsqueda principal.
+        /// Puts the settings of App.config into uSistema, loads the system tables and opens the main
+        /// search.
         /// </summary>
         private void Application_Startup(object sender, StartupEventArgs e)
         {

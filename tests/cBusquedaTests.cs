@@ -8,8 +8,8 @@ using Xunit;
 namespace ERP.Tests
 {
     /// <summary>
-    /// Las tres consultas de fBuscar, leídas de su fuente (una Window no se carga aquí), por
-    /// cBusquedaCRM_.BuscarMuchosCriterioList contra erp_test.
+    /// fBuscar's three queries, read from its source (a Window can't be loaded here), through
+    /// cBusquedaCRM_.BuscarMuchosCriterioList against erp_test.
     /// </summary>
     public class cBusquedaTests
     {

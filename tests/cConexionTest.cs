@@ -1,7 +1,7 @@
 namespace ERP.Tests
 {
     /// <summary>
-    /// erp_test, que .ci/run hace de nuevo en cada corrida.
+    /// erp_test, which .ci/run makes afresh each run.
     /// </summary>
     public static class cConexionTest
     {

@@ -18,7 +18,7 @@ namespace ERP.Tests
         }
 
         /// <summary>
-        /// El mismo filtro y orden que usan los controles con las tablas del sistema.
+        /// The filter and sort that the controls use on the system tables.
         /// </summary>
         static System.Data.DataRow[] noBorradas(string tabla, string orden)
         {

@@ -8,7 +8,7 @@ using xCore;
 namespace ERP.Clase
 {
     /// <summary>
-    /// Una fila del resultado de fBuscar, con las columnas de sus consultas.
+    /// One row of fBuscar's results, with the columns of its queries.
     /// </summary>
     public class cBusquedaCRM_
     {
@@ -38,8 +38,8 @@ namespace ERP.Clase
         }
 
         /// <summary>
-        /// Una columna de texto por propiedad; los encabezados son literales, porque fBuscar los
-        /// busca comparando referencias (x.Header == "id").
+        /// One text column a property; the headers are literals, since fBuscar finds them by
+        /// comparing references (x.Header == "id").
         /// </summary>
         public static void gridAdjust(ref DataGrid grid, int anchoMinimo)
         {

@@ -14,7 +14,8 @@ namespace ERP.Clase
         }
 
         /// <summary>
-        /// Saca el control del panel o contenedor que lo tiene; si lo tiene la ventana misma, la cierra.
+        /// Takes the control out of the panel or content control that holds it, or closes the window
+        /// that holds it itself.
         /// </summary>
         public static void cerrarUserControl(UserControl uc)
         {

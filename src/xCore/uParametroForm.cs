@@ -1,7 +1,7 @@
 namespace xCore
 {
     /// <summary>
-    /// Parámetro que se pasa a un formulario y que éste devuelve por Deleg_param_retorn.
+    /// The parameter handed to a window, which hands it back through Deleg_param_retorn.
     /// </summary>
     public class uParametroForm
     {
@@ -12,7 +12,7 @@ namespace xCore
 
         public delegate void TypeDelegadoRetorno(uParametroForm param_ret);
 
-        // el int se guarda como su número: fBuscar lo vuelve a leer como modoBusqueda
+        // the int is kept as its number, since fBuscar casts it back to modoBusqueda
         public Modo modo;
         public string descripcion;
         public object Objeto;

@@ -1,7 +1,7 @@
 namespace xCore
 {
     /// <summary>
-    /// Lo que devuelve la búsqueda de ucBusqueda; nadie lo lee.
+    /// What ucBusqueda's search delegate returns; nothing reads it.
     /// </summary>
     public class uRetorno
     {

@@ -5,7 +5,7 @@ using Npgsql;
 namespace xCore
 {
     /// <summary>
-    /// Configuración del sistema: la fija App al arrancar.
+    /// System settings, set by App at start.
     /// </summary>
     public class uCoreConfig
     {
@@ -13,14 +13,14 @@ namespace xCore
     }
 
     /// <summary>
-    /// Estado común del programa: conexión, modo productivo y tablas del sistema.
+    /// The program's shared state: connection, productivo mode and system tables.
     /// </summary>
     public static class uSistema
     {
         public static string cadenaConexion;
         public static bool productivo;
 
-        // ninguna fecha valida es anterior a esta
+        // no valid date is earlier than this one
         public static readonly DateTime FechaCERO = new DateTime(1900, 1, 1);
 
         public static uCoreConfig coreConfig = new uCoreConfig();
@@ -28,7 +28,7 @@ namespace xCore
         public static DataSet ds_Sistema = new DataSet();
 
         /// <summary>
-        /// Carga todas las filas de las tablas del sistema; los controles filtran marcaBorrado.
+        /// Loads every row of the system tables; the controls filter marcaBorrado themselves.
         /// </summary>
         public static void cargarTablasSistema()
         {

@@ -7,7 +7,7 @@ namespace xCore
     public static class xComun
     {
         /// <summary>
-        /// Los bytes de la imagen en PNG: un Bitmap hecho en memoria no se guarda en su propio formato.
+        /// The picture's bytes as PNG: a Bitmap made in memory cannot be saved in its own format.
         /// </summary>
         public static byte[] imageToByteArray(System.Drawing.Image imagen)
         {
@@ -19,7 +19,7 @@ namespace xCore
         }
 
         /// <summary>
-        /// Las palabras del texto separadas por espacios, sin piezas vacías.
+        /// The words of the text split on spaces, with no empty pieces, so a blank text gives none.
         /// </summary>
         public static string[] partirStringEnXpedazosPorEspacios(string texto)
         {

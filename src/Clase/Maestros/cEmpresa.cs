@@ -6,7 +6,7 @@ using xCore;
 namespace ERP.Clase.Maestros
 {
     /// <summary>
-    /// Las fechas admiten null, como un DatePicker vacío. La fotografía no se guarda en la base.
+    /// Dates take null, as an empty DatePicker gives. The fotografia is not kept in the database.
     /// </summary>
     public class cEmpresa
     {
@@ -24,7 +24,7 @@ namespace ERP.Clase.Maestros
         public System.Drawing.Image fotografia { get; set; }
 
         /// <summary>
-        /// Carga la fila de Empresa con ese id; si no está, la empresa queda como estaba.
+        /// Loads the Empresa row of that id; an id that is not there leaves the empresa as it was.
         /// </summary>
         public void cargar(Int64 id_)
         {

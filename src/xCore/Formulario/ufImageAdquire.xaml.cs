@@ -3,7 +3,7 @@ using System.Windows;
 namespace xCore.Formulario
 {
     /// <summary>
-    /// Toma una imagen de ancho x alto del dispositivo de captura y la devuelve en Objeto por
+    /// Takes a picture of ancho x alto from the capture device and hands it back as Objeto through
     /// Deleg_param_retorn.
     /// </summary>
     public partial class ufImageAdquire : Window
