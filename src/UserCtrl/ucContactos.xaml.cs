@@ -83,7 +83,7 @@ namespace ERP.UserCtrl
         {
             if (gridContactos.SelectedIndex > -1)
             {
-                _listaContactos.RemoveAt(gridContactos.SelectedIndex);
+                _listaContactos.Remove((cContacto)gridContactos.SelectedItem);
                 gridContactos.Items.Refresh();
             }
         }
